@@ -7,7 +7,7 @@ using Volo.Abp.EventBus;
 namespace Zalvotia.Ics.AsphaltMixingStation.LocalEventHandlers;
 
 public class AsphaltMixingStationClientLocalEventHandler
-    : ILocalEventHandler<EntityChangedEventData<AsphaltMixingStationClient>>
+    : ILocalEventHandler<EntityChangedEventData<AsphaltMixingStationClient>>, ITransientDependency
 {
     private readonly AsphaltMixingStationClientRecipeCacheManager CacheManager;
 

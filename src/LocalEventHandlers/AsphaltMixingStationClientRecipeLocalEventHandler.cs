@@ -7,7 +7,7 @@ using Volo.Abp.EventBus;
 namespace Zalvotia.Ics.AsphaltMixingStation.LocalEventHandlers;
 
 public class AsphaltMixingStationClientRecipeLocalEventHandler
-    : ILocalEventHandler<EntityChangedEventData<AsphaltMixingStationClientRecipe>>
+    : ILocalEventHandler<EntityChangedEventData<AsphaltMixingStationClientRecipe>>, ITransientDependency
 {
     private readonly AsphaltMixingStationClientRecipeCacheManager CacheManager;
 

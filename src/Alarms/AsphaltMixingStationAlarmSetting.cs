@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Entities;
+
+namespace Zalvotia.Ics.AsphaltMixingStation.Alarms;
+
+public class AsphaltMixingStationAlarmSetting : AggregateRoot<Guid>
+{
+}

@@ -1,0 +1,7 @@
+using Volo.Abp.Application.Dtos;
+
+namespace Zalvotia.Ics.AsphaltMixingStation.Alarms.Dtos;
+
+public class AsphaltMixingStationAlarmSettingDto : EntityDto<Guid>
+{
+}

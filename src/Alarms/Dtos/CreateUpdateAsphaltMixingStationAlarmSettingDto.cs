@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.AsphaltMixingStation.Alarms.Dtos;
+
+public class CreateUpdateAsphaltMixingStationAlarmSettingDto
+{
+}

@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace Zalvotia.Ics.AsphaltMixingStation.Alarms;
+
+public interface IAsphaltMixingStationAlarmSettingRepository : IRepository<AsphaltMixingStationAlarmSetting, Guid>
+{
+}

@@ -1,0 +1,8 @@
+using Volo.Abp.Domain.Entities;
+
+namespace Zalvotia.Ics.AsphaltMixingStation.Clients;
+
+public class AsphaltMixingStationClientRecipe : AggregateRoot<Guid>
+{
+    public Guid ClientId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Zalvotia.Ics.AsphaltMixingStation.Clients.Dtos;
+
+public class CreateUpdateAsphaltMixingStationClientRecipeDto
+{
+    public Guid ClientId { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.AsphaltMixingStation.Localization;
+
+public class AsphaltMixingStationResource
+{
+}

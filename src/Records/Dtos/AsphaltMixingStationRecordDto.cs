@@ -1,0 +1,22 @@
+using Volo.Abp.Application.Dtos;
+
+namespace Zalvotia.Ics.AsphaltMixingStation.Records.Dtos;
+
+public class AsphaltMixingStationRecordDto : EntityDto<Guid>
+{
+    public string DeviceNo { get; set; }
+
+    public string ProjectName { get; set; }
+
+    public string Recipe { get; set; }
+
+    public DateTime RecordTime { get; set; }
+
+    public double Qty { get; set; }
+
+    public double EachQty { get; set; }
+
+    public double AsphaltContent { get; set; }
+
+    public string ClientName { get; set; }
+}

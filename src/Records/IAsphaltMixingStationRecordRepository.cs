@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace Zalvotia.Ics.AsphaltMixingStation.Records;
+
+public interface IAsphaltMixingStationRecordRepository : IRepository<AsphaltMixingStationRecord, Guid>
+{
+}

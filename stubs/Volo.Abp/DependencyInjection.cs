@@ -1,0 +1,6 @@
+// Stand-in for ABP's Volo.Abp.DependencyInjection.
+namespace Volo.Abp.DependencyInjection;
+
+public interface ITransientDependency
+{
+}
