@@ -11,6 +11,6 @@ public abstract class AggregateRoot<TKey> : Entity<TKey>
 }
 
 public class EntityNotFoundException(Type entityType, object id)
-    : Exception($"There is no such an entity. Entity type: {entityType.FullName}, id: {id}")
+    : Exception($"{entityType.Name} {id} was not found.")
 {
 }
