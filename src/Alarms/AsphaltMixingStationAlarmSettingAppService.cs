@@ -31,6 +31,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Alarms
         /// </summary>
         public async Task<ListResultDto<AsphaltMixingStationAlarmSettingDto>> GetAllListAsync()
         {
+            await CheckGetListPolicyAsync();
             var items = await _repository.GetListAsync();
             return new ListResultDto<AsphaltMixingStationAlarmSettingDto>(await MapToGetListOutputDtosAsync(items));
         }

@@ -33,6 +33,7 @@ public class AsphaltMixingStationClientAppService :
     }
     public virtual async Task<ListResultDto<AsphaltMixingStationClientDto>> GetAllListAsync()
     {
+        await CheckGetListPolicyAsync();
         var list = await _repository.GetListAsync();
         return new ListResultDto<AsphaltMixingStationClientDto>(
             await MapToGetListOutputDtosAsync(list)
