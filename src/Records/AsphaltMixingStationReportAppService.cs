@@ -147,7 +147,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Records
 
             RecordQuery = RecordQuery.Where(x => x.RecordTime >= DateTime.Today && x.RecordTime < DateTime.Today.AddDays(1));
             
-            var mq = (await _recordRepository.AsyncExecuter.ToListAsync(RecordQuery)).Select(x => {
+            var data = (await _recordRepository.AsyncExecuter.ToListAsync(RecordQuery)).Select(x => {
                 return new AsphaltMixingStationTimeValueDto
                 {
                     Time = x.RecordTime,
@@ -159,7 +159,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Records
                 new AsphaltMixingStationGroupTimeValueDto
                 {
                     Title = L["AsphaltMixingStationOverproofReportYSB"],
-                    Data = mq
+                    Data = data
                 }
             });
         }
@@ -193,7 +193,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Records
                 Value = d.Qty / r.EachQty * 100
             });
 
-            var mq = (await _recordRepository.AsyncExecuter.ToListAsync(query)).GroupBy(x => x.Title).Select(g => {
+            var groups = (await _recordRepository.AsyncExecuter.ToListAsync(query)).GroupBy(x => x.Title).Select(g => {
                 return new  AsphaltMixingStationGroupTimeValueDto
                 {
                     Title = g.Key,
@@ -207,7 +207,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Records
                 };
             }).OrderBy(x => x.Title).ToList();
 
-            return new ListResultDto<AsphaltMixingStationGroupTimeValueDto>(mq);
+            return new ListResultDto<AsphaltMixingStationGroupTimeValueDto>(groups);
         }
 
         public class MyGroupItem
